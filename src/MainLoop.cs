@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MainLoop : MonoBehaviour
+{
+    public SceneController OurSceneController;
+}
