@@ -64,6 +64,7 @@ public class AmazonOurAds: MonoBehaviour {
 		// Get a reference to the service.
 		mobileAds = AmazonMobileAdsImpl.Instance;
 		mobileAds.AddAdFailedToLoadListener( EventHandler );
+		mobileAds.AddAdLoadedListener( EventHandlerLoaded );
 
 //Admob
 		AdRemove = MenuMainLoop.AdRemove;

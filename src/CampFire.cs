@@ -45,15 +45,27 @@ class Noise {
 //-------------------------------------------
 public class CampFire : MonoBehaviour 
 {
+	public float flickerSpeed = 2f;
+	public float flickerAmount = 0.3f;
+
+	private Noise noise;
+	private Light fireLight;
+	private float baseIntensity;
+
 	//-------------------------------------------
 	//	Campfire Effect Class: Start function
 	//-------------------------------------------
 	private void Start(){
+		noise = new Noise(flickerSpeed);
+		fireLight = GetComponent<Light>();
+		baseIntensity = fireLight.intensity;
 	}
 	
 	//-------------------------------------------
 	//	Campfire Effect Class: Update function
 	//-------------------------------------------
 	private void Update(){	
+		// The light flickers around its starting intensity, by at most flickerAmount.
+		fireLight.intensity = baseIntensity + noise.Update() * flickerAmount;
 	}
 }
