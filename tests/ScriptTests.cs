@@ -294,6 +294,12 @@ public class ScriptTests
         return ads;
     }
 
+    static void Screen(AmazonOurAds ads, bool menu, bool paused)
+    {
+        ads.MenuMainLoop.MenuScreen = menu;
+        ads.MenuMainLoop.OurDinoMainLoop.OurSceneController.GamePaused = paused;
+    }
+
     static void TestAds(bool on)
     {
         AmazonMobileAdsImpl.Instance.EnableTesting(new ShouldEnable { BooleanValue = on });
@@ -340,8 +346,7 @@ public class ScriptTests
     {
         AmazonOurAds ads = Ads("AndroidVersion", "FreeVersion", "Safari2Game");
         ads.EnableTesting();
-        ads.MenuMainLoop.MenuScreen = true;
-        ads.MenuMainLoop.OurDinoMainLoop.OurSceneController.GamePaused = true;
+        Screen(ads, menu: true, paused: true);
         ads.ShowTopBanner();
         ads.ShowBottomBanner();
         AdResults.Deliver();
@@ -360,8 +365,7 @@ public class ScriptTests
         (bool top, bool bottom) Kept(bool menu, bool paused)
         {
             AmazonOurAds ads = Ads("AndroidVersion", "FreeVersion");
-            ads.MenuMainLoop.MenuScreen = menu;
-            ads.MenuMainLoop.OurDinoMainLoop.OurSceneController.GamePaused = paused;
+            Screen(ads, menu, paused);
             ads.RequestTopBanner();
             ads.RequestBottomBanner();
             AdResults.Deliver();
@@ -378,8 +382,7 @@ public class ScriptTests
     {
         AmazonOurAds ads = Ads("AndroidVersion", "FreeVersion", "Dino2Game");
         ads.EnableTesting();
-        ads.MenuMainLoop.MenuScreen = true;
-        ads.MenuMainLoop.OurDinoMainLoop.OurSceneController.GamePaused = true;
+        Screen(ads, menu: true, paused: true);
         ads.ShowTopBanner();
         ads.RequestTopBanner();
         AdResults.Deliver();
