@@ -366,7 +366,8 @@ public class AmazonOurAds: MonoBehaviour {
 //Admob
 	public void RequestTopBanner() {
 
-		// Each call builds a new view and overwrites the stored reference.
+		// Each call destroys the previous view before building a new one.
+		if (bannerViewTop != null) { bannerViewTop.Destroy(); }
 		bannerViewTop = new BannerView (adUnitId, AdSize.SmartBanner, AdPosition.Top);
 		// Called when an ad request has successfully loaded.
 		bannerViewTop.OnAdLoaded += HandleTopAdLoaded;
@@ -383,6 +384,7 @@ public class AmazonOurAds: MonoBehaviour {
 	
 	public void RequestBottomBanner() {
 
+		if (bannerViewBot != null) { bannerViewBot.Destroy(); }
 		bannerViewBot = new BannerView (adUnitId, AdSize.SmartBanner, AdPosition.Bottom);
 		// Called when an ad request has successfully loaded.
 		bannerViewBot.OnAdLoaded += HandleBotAdLoaded;
@@ -437,6 +439,7 @@ public class AmazonOurAds: MonoBehaviour {
 			if (bannerViewTop != null) { 
 				
 				bannerViewTop.Destroy(); 
+				bannerViewTop = null;
 				AdmobTopAdShown = false;
 			}
 			
@@ -458,6 +461,7 @@ public class AmazonOurAds: MonoBehaviour {
 			if (bannerViewBot != null) { 
 				
 				bannerViewBot.Destroy(); 
+				bannerViewBot = null;
 				AdmobBottomAdShown = false;
 			}
 			
@@ -469,6 +473,7 @@ public class AmazonOurAds: MonoBehaviour {
 				if (bannerViewBot != null) { 
 					
 					bannerViewBot.Destroy(); 
+					bannerViewBot = null;
 					AdmobBottomAdShown = false;
 				}
 				

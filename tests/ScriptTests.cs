@@ -334,6 +334,10 @@ public class ScriptTests
         ads.ShowTopBanner();
         AdResults.Deliver();
         Assert.True(ads.AdmobTopAdShown);
+        Screen(ads, menu: true, paused: false);
+        AdResults.Deliver(); // the AdMob top banner loads and stays on the menu
+        string again = Output(() => { ads.ShowTopBanner(); AdResults.Deliver(); });
+        Assert.Contains("AdMob banner destroyed at Top", again);
 
         AmazonOurAds amazon = Ads("AndroidVersion", "AmazonVersion", "FreeVersion", "Safari2Game");
         amazon.ShowTopBanner();
